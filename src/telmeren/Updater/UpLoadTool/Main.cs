@@ -45,7 +45,7 @@ namespace telmeren.Updater.UpLoadTool
         private string? CertPath => Path.Combine(Application.StartupPath, "Cert", "SigningCert.pfx");
         private string? CertPassword => "<cert-password>";
         private string CertTimeServerURL => "http://timestamp.digicert.com";
-        private string ServerURL => "ftp.updates.example";
+        private string ServerURL => System.Configuration.ConfigurationManager.AppSettings["ServerURL"] ?? "ftp.updates.example";
         private string ServerRootPath => "/updates/";
         private string ServerLogin => "upload";
         private string ServerPassword => "<server-password>";
@@ -65,7 +65,8 @@ namespace telmeren.Updater.UpLoadTool
             FtpClient = new(ServerURL, ServerLogin, ServerPassword);
             try
             {
-                FtpClient.AutoConnect();
+                // AutoConnect returns no profile, rather than throwing, when it could not connect.
+                _ = FtpClient.AutoConnect() ?? throw new FtpException("Could not connect to " + ServerURL);
             }
             catch (Exception ex)
             {
@@ -293,7 +294,7 @@ namespace telmeren.Updater.UpLoadTool
             if (await FtpClient.UploadFileAsync(package.GetManifestFile(), RemotePath, FtpRemoteExists.Overwrite,
                 false, FtpVerify.Retry, progress, token) != FtpStatus.Success)
             {
-                _ = MessageBox.Show("Could not upload file.");
+                _ = MessageBox.Show("Could not upload manifest file.");
             }
             progressBarAll.Value++;
 
@@ -308,7 +309,7 @@ namespace telmeren.Updater.UpLoadTool
                 false, FtpVerify.None, progress, token);
             if (reply != FtpStatus.Success)
             {
-                _ = MessageBox.Show("Could not upload manifest file.");
+                _ = MessageBox.Show("Could not upload file.");
             }
             progressBarAll.Value++;
             // Exiting depends only on the package upload, which is the second one.
