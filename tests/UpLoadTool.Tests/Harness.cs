@@ -38,7 +38,8 @@ namespace UpLoadTool.Tests
         public void Start()
         {
             string script = Path.Combine(Harness.RepoRoot, "stubs", "ftp-server");
-            server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" \"{Root}\"") { UseShellExecute = false, RedirectStandardError = true });
+            server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" \"{Root}\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            server.BeginOutputReadLine();
             server.BeginErrorReadLine();
             Harness.Pump(() =>
             {
@@ -71,6 +72,32 @@ namespace UpLoadTool.Tests
 
     internal static class Harness
     {
+        private static readonly Dictionary<Form, DateTime> dialogsSeen = [];
+
+        /// <summary>
+        /// A dialog that a broken job leaves open (one that no test answers) is closed after a
+        /// while, so that no test hangs on it.
+        /// </summary>
+        static Harness()
+        {
+            Timer watchdog = new() { Interval = 1000 };
+            watchdog.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    if (!dialogsSeen.ContainsKey(form))
+                    {
+                        dialogsSeen[form] = DateTime.Now;
+                    }
+                    else if (DateTime.Now - dialogsSeen[form] > TimeSpan.FromSeconds(30))
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            watchdog.Start();
+        }
+
         public static string RepoRoot { get; } = FindRepoRoot();
 
         private static string FindRepoRoot()
@@ -91,7 +118,7 @@ namespace UpLoadTool.Tests
             {
                 Assert.True(DateTime.Now < until, "timed out");
                 Application.DoEvents();
-                Thread.Sleep(10);
+                Thread.Sleep(1);
             }
         }
 
