@@ -190,12 +190,8 @@ namespace UpLoadTool.Tests
             return main;
         }
 
-        public static T Get<T>(object target, string name)
-        {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-            Type type = target.GetType();
-            return (T)(type.GetField(name, flags)?.GetValue(target) ?? type.GetProperty(name, flags).GetValue(target));
-        }
+        public static T Get<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
         public static object Call(object target, string name, params object?[] args) =>
             target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);

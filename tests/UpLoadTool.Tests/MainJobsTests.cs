@@ -188,6 +188,7 @@ namespace UpLoadTool.Tests
             Get<ComboBox>(main, "cmbPackages").SelectedItem = "up";
             Call(main, "GetPackageInfoFromFile", package);
             Assert.False(AuthenticodeTools.IsTrusted(package));
+            Assert.False(AuthenticodeTools.IsTrusted(null));
             List<string> captions = [];
             ProgressBar all = Get<ProgressBar>(main, "progressBarAll");
             WhileOpen(() =>
