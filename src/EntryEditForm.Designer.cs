@@ -44,6 +44,7 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		textBoxAppName.Text = entry.GetName();
 		textBoxPath.Text = entry.GetUrl();
 		textBoxIcon.Text = entry.GetPath();
+		textBoxBat.Text = entry.GetNotes();
 	}
 
 	private void SaveData()
@@ -51,6 +52,7 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		Entry.SetName(textBoxAppName.Text);
 		Entry.SetUrl(textBoxPath.Text);
 		Entry.SetPath(textBoxIcon.Text);
+		Entry.SetNotes(textBoxBat.Text);
 	}
 
 	private void ButtonOk_Click(object sender, EventArgs e)

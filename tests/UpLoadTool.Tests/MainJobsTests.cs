@@ -136,6 +136,14 @@ namespace UpLoadTool.Tests
             WhileOpen(() => Call(main, "GetPackageInfoFromFile", broken), Answer(DialogResult.No, captions));
             Assert.Equal(["Manifest don't exist"], captions);
             Assert.Equal("drop", Get<Label>(main, "lblPackage").Text);
+
+            // A file without the suffix has no manifest path of its own, so it is left as it is.
+            string plain = Path.Combine(Path.GetDirectoryName(broken), "plain_1.0.zip");
+            File.WriteAllText(plain, "zip");
+            captions.Clear();
+            WhileOpen(() => Call(main, "GetPackageInfoFromFile", plain), Answer(DialogResult.Yes, captions));
+            Assert.Equal(["Manifest"], captions);
+            Assert.Equal("zip", File.ReadAllText(plain));
         }
 
         [Fact]
@@ -201,6 +209,15 @@ namespace UpLoadTool.Tests
             Assert.True(AuthenticodeTools.IsTrusted(package));
             Assert.Equal(File.ReadAllBytes(manifest), File.ReadAllBytes(Path.Combine(server.Updates("up"), "up_3.1_setup")));
             Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(Path.Combine(server.Updates("up"), "up_3.1_setup.exe")));
+
+            // A later package whose signing fails is not taken for signed.
+            string bad = NewPackage("up_3.2_setup.exe");
+            File.WriteAllText(bad, "not an executable");
+            WriteManifest(bad, "up", "3.2");
+            Call(main, "GetPackageInfoFromFile", bad);
+            WhileOpen(() => Get<Button>(main, "btnUpload").PerformClick(), Answer(DialogResult.No, captions));
+            Assert.Equal(["Warning"], captions);
+            Assert.False(Get<CheckBox>(main, "chkSigned").Checked);
         }
 
         [Fact]
@@ -228,7 +245,7 @@ namespace UpLoadTool.Tests
         }
 
         [Fact]
-        public void SignWindowSignsTheCommandLinePackage()
+        public void SignWindowSignsTheShownPackage()
         {
             string package = NewPackage("win_1.0_setup.exe");
             string? failed = null;
@@ -239,8 +256,9 @@ namespace UpLoadTool.Tests
             Assert.DoesNotContain("Succeeded", failed);
             Assert.False(AuthenticodeTools.IsTrusted(package));
 
+            WriteManifest(package, "win", "1.0");
             using Main main = Open();
-            main.PackageFile = package;
+            Call(main, "GetPackageInfoFromFile", package);
             Call(main, "PSignFile_MouseClick", main, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             using MainForm signWindow = Get<MainForm>(main, "frm");
             Get<Button>(signWindow, "btnSign").PerformClick();

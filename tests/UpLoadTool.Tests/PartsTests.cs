@@ -39,7 +39,8 @@ namespace UpLoadTool.Tests
             entry.SetName("tool");
             entry.SetUrl("ftp://localhost/updates/tool/");
             entry.SetPath("/updates/tool");
-            string[] boxes = ["textBoxAppName", "textBoxPath", "textBoxIcon"];
+            entry.SetNotes("first release");
+            string[] boxes = ["textBoxAppName", "textBoxPath", "textBoxIcon", "textBoxBat"];
             foreach (string button in new[] { "buttonCancel", "buttonOk" })
             {
                 using EntryEditForm form = new(entry);
@@ -55,9 +56,9 @@ namespace UpLoadTool.Tests
                     return true;
                 });
                 // Cancel leaves the entry, so the second dialog shows it unchanged.
-                Assert.Equal(["tool", "ftp://localhost/updates/tool/", "/updates/tool"], shown);
+                Assert.Equal(["tool", "ftp://localhost/updates/tool/", "/updates/tool", "first release"], shown);
             }
-            Assert.Equal(("textBoxAppName", "textBoxPath", "textBoxIcon"), (entry.GetName(), entry.GetUrl(), entry.GetPath()));
+            Assert.Equal(("textBoxAppName", "textBoxPath", "textBoxIcon", "textBoxBat"), (entry.GetName(), entry.GetUrl(), entry.GetPath(), entry.GetNotes()));
         }
 
         [Fact]

@@ -143,6 +143,12 @@ namespace telmeren.Updater.UpLoadTool
             // The manifest is expected beside the package, at the same path with
             // Constants.PackageInternalSuffix removed.
             string? filePkgManifest = file.Replace(Constants.PackageInternalSuffix, "");
+            if (filePkgManifest == file)
+            {
+                // Without the suffix the manifest would be written over the package itself.
+                _ = MessageBox.Show($"{file} has no {Constants.PackageInternalSuffix} suffix, so it has no manifest path of its own.", "Manifest");
+                return;
+            }
             // Set before the existence check so that a manifest created below is written to this
             // same path.
             Package.SetManifestFile(filePkgManifest);
@@ -181,6 +187,7 @@ namespace telmeren.Updater.UpLoadTool
             lblPackage.Text = telmeren.Tools.Text.ShrinkPath(Package.GetPackageName(), 68);
             textBox1.Text = Package.GetManifest().Version.ToString();
             chkSigned.Checked = AuthenticodeTools.IsTrusted(file);
+            PackageFile = file;
             btnUpload.Enabled = true;
             progressBar1.Value = 0;
             progressBarAll.Value = 0;
@@ -251,10 +258,11 @@ namespace telmeren.Updater.UpLoadTool
                 Signer signTool = new(CertPath, CertPassword, TimeServer.DigiCert);
                 signTool.OnSignToolOutput += Signer_OnSignToolOutput;
                 signTool.OnSignToolExited += Signer_OnSignToolExited;
+                SignSucces = false;
                 signTool.Sign(package.GetPackageFile());
 
                 // Waits up to 5000 ms for Signer_OnSignToolExited to set the event. After a
-                // timeout, SignSucces keeps whatever value it last had.
+                // timeout, SignSucces stays false.
                 _ = autoEvent.WaitOne(5000);
                 chkSigned.Checked = SignSucces;
                 if (!SignSucces)
@@ -441,7 +449,7 @@ namespace telmeren.Updater.UpLoadTool
             {
                 UpdaterInfoControl updaterUC = new(AutoUpdater);
                 updaterUC.Dock = DockStyle.Fill;
-                Form frm = new()
+                using Form frm = new()
                 {
                     Controls = { updaterUC },
                     AutoSize = true,
