@@ -165,13 +165,13 @@ internal sealed class UploadOptions
 }
 [DebuggerNonUserCode]
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
-internal sealed class Resources2
+internal sealed class Resources
 {
 	private static ResourceManager resourceManager;
 
 	private static CultureInfo resourceCulture;
 
-	internal Resources2()
+	internal Resources()
 	{
 	}
 
@@ -179,7 +179,7 @@ internal sealed class Resources2
 	{
 		if (resourceManager == null)
 		{
-			resourceManager = new ResourceManager(StringDecoder.GetString(-1154508520), typeof(Resources2).Assembly);
+			resourceManager = new ResourceManager(StringDecoder.GetString(-1154508520), typeof(Resources).Assembly);
 		}
 		return resourceManager;
 	}
@@ -199,12 +199,12 @@ internal sealed class Resources2
 		return (Bitmap)GetResourceManager().GetObject(StringDecoder.GetString(-1154508525), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapSecondary()
+	internal static Bitmap GetBitmapLogo()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringDecoder.GetString(-1154508544), resourceCulture);
 	}
 
-	internal static Bitmap GetBitmapTertiary()
+	internal static Bitmap GetBitmapSignFile()
 	{
 		return (Bitmap)GetResourceManager().GetObject(StringDecoder.GetString(-1154508485), resourceCulture);
 	}

@@ -269,7 +269,7 @@ namespace telmeren.Updater.UpLoadTool
             // 
             // pSignFile
             // 
-            pSignFile.Image = Resources2.GetBitmapTertiary();
+            pSignFile.Image = Resources.GetBitmapSignFile();
             pSignFile.Location = new System.Drawing.Point(701, 186);
             pSignFile.Name = "pSignFile";
             pSignFile.Size = new System.Drawing.Size(36, 36);
@@ -280,7 +280,7 @@ namespace telmeren.Updater.UpLoadTool
             // 
             // pictureBox1
             // 
-            pictureBox1.Image = Resources2.GetBitmapSecondary();
+            pictureBox1.Image = Resources.GetBitmapLogo();
             pictureBox1.Location = new System.Drawing.Point(623, 15);
             pictureBox1.Name = "pictureBox1";
             pictureBox1.Size = new System.Drawing.Size(115, 93);
