@@ -9,9 +9,9 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 	private System.Windows.Forms.TextBox textBoxAppName;
 	private System.Windows.Forms.Label label2;
 	private System.Windows.Forms.Label label3;
+	private System.Windows.Forms.TextBox textBoxUrl;
 	private System.Windows.Forms.TextBox textBoxPath;
-	private System.Windows.Forms.TextBox textBoxIcon;
-	private System.Windows.Forms.TextBox textBoxBat;
+	private System.Windows.Forms.TextBox textBoxNotes;
 	private System.Windows.Forms.Label label4;
 	private System.Windows.Forms.Button buttonOk;
 	private System.Windows.Forms.Button buttonCancel;
@@ -20,15 +20,15 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		InitializeComponent();
 	}
 
-	public EntryEditForm(PackageEntry UploadConfig)
+	public EntryEditForm(PackageEntry entry)
 		: this()
 	{
-		SetConfig(UploadConfig);
+		SetConfig(entry);
 	}
 
-	internal void SetOkCaption(bool A_0)
+	internal void SetOkCaption(bool alternateCaption)
 	{
-		if (A_0)
+		if (alternateCaption)
 		{
 			buttonOk.Text = StringDecoder.GetString(-1154510692);
 		}
@@ -42,17 +42,17 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 	{
 		Entry = entry;
 		textBoxAppName.Text = entry.GetName();
-		textBoxPath.Text = entry.GetUrl();
-		textBoxIcon.Text = entry.GetPath();
-		textBoxBat.Text = entry.GetNotes();
+		textBoxUrl.Text = entry.GetUrl();
+		textBoxPath.Text = entry.GetPath();
+		textBoxNotes.Text = entry.GetNotes();
 	}
 
 	private void SaveData()
 	{
 		Entry.SetName(textBoxAppName.Text);
-		Entry.SetUrl(textBoxPath.Text);
-		Entry.SetPath(textBoxIcon.Text);
-		Entry.SetNotes(textBoxBat.Text);
+		Entry.SetUrl(textBoxUrl.Text);
+		Entry.SetPath(textBoxPath.Text);
+		Entry.SetNotes(textBoxNotes.Text);
 	}
 
 	private void ButtonOk_Click(object sender, EventArgs e)
@@ -75,9 +75,9 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		textBoxAppName = new System.Windows.Forms.TextBox();
 		label2 = new System.Windows.Forms.Label();
 		label3 = new System.Windows.Forms.Label();
+		textBoxUrl = new System.Windows.Forms.TextBox();
 		textBoxPath = new System.Windows.Forms.TextBox();
-		textBoxIcon = new System.Windows.Forms.TextBox();
-		textBoxBat = new System.Windows.Forms.TextBox();
+		textBoxNotes = new System.Windows.Forms.TextBox();
 		label4 = new System.Windows.Forms.Label();
 		buttonOk = new System.Windows.Forms.Button();
 		buttonCancel = new System.Windows.Forms.Button();
@@ -104,18 +104,18 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		label3.Size = new System.Drawing.Size(69, 13);
 		label3.TabIndex = 3;
 		label3.Text = StringDecoder.GetString(-1154510617);
-		textBoxPath.Location = new System.Drawing.Point(98, 58);
-		textBoxPath.Name = StringDecoder.GetString(-1154510839);
+		textBoxUrl.Location = new System.Drawing.Point(98, 58);
+		textBoxUrl.Name = StringDecoder.GetString(-1154510839);
+		textBoxUrl.Size = new System.Drawing.Size(306, 20);
+		textBoxUrl.TabIndex = 4;
+		textBoxPath.Location = new System.Drawing.Point(98, 84);
+		textBoxPath.Name = StringDecoder.GetString(-1154510788);
 		textBoxPath.Size = new System.Drawing.Size(306, 20);
-		textBoxPath.TabIndex = 4;
-		textBoxIcon.Location = new System.Drawing.Point(98, 84);
-		textBoxIcon.Name = StringDecoder.GetString(-1154510788);
-		textBoxIcon.Size = new System.Drawing.Size(306, 20);
-		textBoxIcon.TabIndex = 5;
-		textBoxBat.Location = new System.Drawing.Point(98, 32);
-		textBoxBat.Name = StringDecoder.GetString(-1154510816);
-		textBoxBat.Size = new System.Drawing.Size(306, 20);
-		textBoxBat.TabIndex = 7;
+		textBoxPath.TabIndex = 5;
+		textBoxNotes.Location = new System.Drawing.Point(98, 32);
+		textBoxNotes.Name = StringDecoder.GetString(-1154510816);
+		textBoxNotes.Size = new System.Drawing.Size(306, 20);
+		textBoxNotes.TabIndex = 7;
 		label4.AutoSize = true;
 		label4.Location = new System.Drawing.Point(12, 35);
 		label4.Name = StringDecoder.GetString(-1154510763);
@@ -142,10 +142,10 @@ public sealed class EntryEditForm : System.Windows.Forms.Form
 		base.ClientSize = new System.Drawing.Size(417, 138);
 		base.Controls.Add(buttonCancel);
 		base.Controls.Add(buttonOk);
-		base.Controls.Add(textBoxBat);
+		base.Controls.Add(textBoxNotes);
 		base.Controls.Add(label4);
-		base.Controls.Add(textBoxIcon);
 		base.Controls.Add(textBoxPath);
+		base.Controls.Add(textBoxUrl);
 		base.Controls.Add(label3);
 		base.Controls.Add(label2);
 		base.Controls.Add(textBoxAppName);

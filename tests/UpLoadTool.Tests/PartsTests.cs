@@ -40,7 +40,7 @@ namespace UpLoadTool.Tests
             entry.SetUrl("ftp://localhost/updates/tool/");
             entry.SetPath("/updates/tool");
             entry.SetNotes("first release");
-            string[] boxes = ["textBoxAppName", "textBoxPath", "textBoxIcon", "textBoxBat"];
+            string[] boxes = ["textBoxAppName", "textBoxUrl", "textBoxPath", "textBoxNotes"];
             foreach (string button in new[] { "buttonCancel", "buttonOk" })
             {
                 using EntryEditForm form = new(entry);
@@ -58,7 +58,7 @@ namespace UpLoadTool.Tests
                 // Cancel leaves the entry, so the second dialog shows it unchanged.
                 Assert.Equal(["tool", "ftp://localhost/updates/tool/", "/updates/tool", "first release"], shown);
             }
-            Assert.Equal(("textBoxAppName", "textBoxPath", "textBoxIcon", "textBoxBat"), (entry.GetName(), entry.GetUrl(), entry.GetPath(), entry.GetNotes()));
+            Assert.Equal(("textBoxAppName", "textBoxUrl", "textBoxPath", "textBoxNotes"), (entry.GetName(), entry.GetUrl(), entry.GetPath(), entry.GetNotes()));
         }
 
         [Fact]
