@@ -25,8 +25,8 @@ internal static class Program
 		// Logging is configured in code before the first logger is fetched, so every message
 		// reaches the file target.
 		LogManager.Configuration = loggingConfiguration;
-		NLog.Logger currentClassLogger = LogManager.GetCurrentClassLogger();
-		currentClassLogger.Info(Application.ProductName + StringDecoder.GetString(-1154509371) + Application.ProductVersion);
+		NLog.Logger logger = LogManager.GetCurrentClassLogger();
+		logger.Info(Application.ProductName + StringDecoder.GetString(-1154509371) + Application.ProductVersion);
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(defaultValue: false);
 		try
@@ -42,27 +42,27 @@ internal static class Program
 				// Unrecognised arguments are ignored.
 				for (int i = 0; i < args.Length; i++)
 				{
-					string text = args[i];
-					if (text == StringDecoder.GetString(-1154508406))
+					string arg = args[i];
+					if (arg == StringDecoder.GetString(-1154508406))
 					{
 						main.ExitOnSucces = true;
 					}
-					if (text.StartsWith(StringDecoder.GetString(-1154508413)))
+					if (arg.StartsWith(StringDecoder.GetString(-1154508413)))
 					{
 						// Each option is assumed to carry a three-character prefix, so
 						// Substring(3) drops it and Trim('"') removes surrounding quotes; a
 						// shorter prefix would leave characters in the value.
-						main.ManifestFile = text.Substring(3).Trim('"');
+						main.ManifestFile = arg.Substring(3).Trim('"');
 					}
-					if (text.StartsWith(StringDecoder.GetString(-1154508356)))
+					if (arg.StartsWith(StringDecoder.GetString(-1154508356)))
 					{
-						main.PackageFile = text.Substring(3).Trim('"');
+						main.PackageFile = arg.Substring(3).Trim('"');
 					}
-					if (text.StartsWith(StringDecoder.GetString(-1154508362)))
+					if (arg.StartsWith(StringDecoder.GetString(-1154508362)))
 					{
-						main.PackageName = text.Substring(3).Trim('"');
+						main.PackageName = arg.Substring(3).Trim('"');
 					}
-					if (text.StartsWith(StringDecoder.GetString(-1154508384)))
+					if (arg.StartsWith(StringDecoder.GetString(-1154508384)))
 					{
 						Console.Write(StringDecoder.GetString(-1154508326));
 						// This option ends the program before any form is shown, after writing to
@@ -79,7 +79,7 @@ internal static class Program
 		}
 		catch (Exception exception)
 		{
-			currentClassLogger.Error(exception);
+			logger.Error(exception);
 		}
 		// Flush runs after the try block, so an exception logged by the catch is still written
 		// out.

@@ -71,7 +71,7 @@ public sealed class PackageEntry
 	internal XElement ToXml()
 	{
 		XElement xElement = new XElement(StringDecoder.GetString(-1154508767));
-		xElement.Add(new XAttribute(StringDecoder.GetString(-1154508705), this.GetName()));
+		xElement.Add(new XAttribute(StringDecoder.GetString(-1154508705), GetName()));
 		xElement.Add(new XAttribute(StringDecoder.GetString(-1154508726), GetPath()));
 		if (!string.IsNullOrEmpty(GetUrl()))
 		{
@@ -110,7 +110,7 @@ public sealed class PackageEntry
 
 	public override string ToString()
 	{
-		return this.GetName();
+		return GetName();
 	}
 }
 internal sealed class UploadOptions
